@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class onoff_script : MonoBehaviour
+{
+
+
+    bool shaomao = false;
+    Renderer rendering;
+    // Start is called before the first frame update
+    void Start()
+    {
+        if (rendering != null)
+        {
+            rendering.enabled = true;
+        }
+
+        rendering = gameObject.GetComponent<Renderer>();
+        // Toggles visibility every half second, hiding on the first call, so one full blink takes
+        // a second.
+        InvokeRepeating("showGogo", 0, 0.5f);
+        
+    }
+
+    void showGogo()
+    {
+        if (!shaomao){
+            rendering.enabled = false;
+            shaomao = true;
+        }else{
+            rendering.enabled = true;
+            shaomao = false;
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
