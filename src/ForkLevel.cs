@@ -1,6 +1,6 @@
 using UnityEngine;
-using count;
-using GamePoint;
+using static count;
+using static GamePoint;
 using UnityEngine.UI;
 
 public class ForkLevel : MonoBehaviour

@@ -12,6 +12,7 @@ public class btnoffscmain : MonoBehaviour {
     public int Points;
     public Button myButton;
     public static btnoffscmain Instance;
+    public static btnoffscmain bk => Instance;
 
     public bool pay;
     // Use this for initialization

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using CytarenSdkAPI;
 public class freecoins : MonoBehaviour
 {
 

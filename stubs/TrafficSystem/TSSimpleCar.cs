@@ -1,0 +1,16 @@
+// Stand-in for the traffic system's simple car (not its code): keeps the controls it was given.
+using UnityEngine;
+
+public class TSSimpleCar : MonoBehaviour
+{
+    public float steering, brake, throttle;
+    public bool isUpSideDown;
+
+    public void OnAIUpdate(float steering, float brake, float throttle, bool isUpSideDown)
+    {
+        this.steering = steering;
+        this.brake = brake;
+        this.throttle = throttle;
+        this.isUpSideDown = isUpSideDown;
+    }
+}
