@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 /// The build list: the splash, the menu "playscreen" and the farm "test", each built from the game's
 /// own components and wired as the scene wires them. What no script sets gets a blank placeholder.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
     public static void Register()
     {
@@ -86,6 +86,10 @@ public static class Scenes
         lines.LineAudioSources = Many<AudioSource>("line voice", 2);
         lines.this1 = lines.gameObject;
         Add<textchange>("Title");
+        // A button that takes clicks only where its sprite is drawn; the art is a blank placeholder.
+        var shaped = UIButton("ShapedButton");
+        shaped.image.sprite = Sprite.Create(new Texture2D(3, 3) { name = "shaped button" }, new Rect(0, 0, 3, 3), new Vector2(0.5f, 0.5f));
+        shaped.gameObject.AddComponent<AlphaButtonClickMask>();
         Add<BackAudio>("Music").gameObject.AddComponent<AudioSource>();
         Fill();
     }
@@ -154,6 +158,7 @@ public static class Scenes
         controls.RccButtonsObject = Obj("RCCButtons", active: false);
 
         FieldWork(m);
+        Scenery(m);
         Fill();
     }
 

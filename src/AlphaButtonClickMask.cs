@@ -36,7 +36,7 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
     {
         Vector2 local;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(_image.rectTransform, sp, eventCamera, out local);
-        Vector2 p = new Vector2(1 + local.x / _image.rectTransform.rect.width, 1 + local.y / _image.rectTransform.rect.height);
+        Vector2 p = new Vector2(local.x / _image.rectTransform.rect.width + _image.rectTransform.pivot.x, local.y / _image.rectTransform.rect.height + _image.rectTransform.pivot.y);
         // Offsets into the sprite's rectangle within its texture.
         Vector2 coord = new Vector2(_image.sprite.rect.x + p.x * _image.sprite.rect.width, _image.sprite.rect.y + p.y * _image.sprite.rect.height);
         // Dividing by texture size gives UV values in the 0 to 1 range that GetPixelBilinear

@@ -100,7 +100,7 @@ public class GamePoint : MonoBehaviour
 				manage.Instance.extra[119].SetActive(true);
 
 			}
-			if (PlayerPrefs.GetInt("story") == 2 && PlayerPrefs.GetInt("LevelNumber2") > 1 && manage.Instance.tractortrally.activeInHierarchy)
+			if (PlayerPrefs.GetInt("story") == 2 && PlayerPrefs.GetInt("LevelNumber1") > 1 && manage.Instance.tractortrally.activeInHierarchy)
 			{
 				manage.Instance.extra[119].SetActive(true);
 			}
@@ -463,7 +463,7 @@ public class GamePoint : MonoBehaviour
 					manage.Instance.addscore = 18200;
 					PlayerPrefs.SetInt("lastlvl2", 1);
 				}
-				if (PlayerPrefs.GetInt("lastlvl2") == 1)
+				else if (PlayerPrefs.GetInt("lastlvl2") == 1)
 				{
 					manage.Instance.addscore = 5000;
 				}

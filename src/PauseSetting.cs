@@ -25,13 +25,13 @@ public class PauseSetting : MonoBehaviour
 
       
          
-        // An unset saved volume reads as 0, which also pauses all audio below.
-        AudioListener.volume = PlayerPrefs.GetFloat("volume112");
+        // An unset saved volume is full volume; a saved 0 also pauses all audio below.
+        AudioListener.volume = PlayerPrefs.GetFloat("volume112", 1);
 
         Debug.Log(PlayerPrefs.GetFloat("AudioListener.volume112"));
 
 
-        if (PlayerPrefs.GetFloat("volume112") == 0)
+        if (PlayerPrefs.GetFloat("volume112", 1) == 0)
         {
             AudioListener.pause = true;
         }

@@ -76,7 +76,7 @@ public class controls12 : MonoBehaviour {
         // call lets the seatbelt button appear only once, but the buzzer plays on every call.
         if (!call)
         {
-            if (RccCanvas.enabled = true)
+            if (RccCanvas.enabled == true)
             {
                 seatbelt.SetActive(true);
                 call = true;
