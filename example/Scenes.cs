@@ -33,12 +33,13 @@ public static partial class Scenes
             loading = Screen("LoadingCanvas", false), selection = Screen("SelectionCanvas", true), store = Screen("StoreCanvas", false);
         var loader = loading.gameObject.AddComponent<AsyncLoadScene>();
         loader.enabled = false;
-        loader.progress = Add<Slider>("LoadingBar");
+        loader.progress = Add<Slider>("LoadingBar", loading.gameObject);
 
         var levels = Add<Levels>("Levels");
         levels.loading = loading; levels.store = store; levels.storcanvas = store; levels.level = levelScreen; levels.button = click;
-        // btn2 and loc2 hold the buttons and lock icons of levels 2 to 22.
+        // btn2 and loc2 hold the buttons and lock icons of levels 2 to 22: locked until the story's levelstart opens them.
         levels.btn2 = Enumerable.Range(2, 21).Select(n => UIButton("Level" + n).gameObject).ToArray();
+        foreach (var b in levels.btn2) b.GetComponent<Button>().interactable = false;
         levels.loc2 = Objs("lock", 21, true);
         levels.currentButton = levels.btn2[0].GetComponent<Button>();
         levels.attachment = Objs("story 3 attachment", 20);
@@ -46,6 +47,7 @@ public static partial class Scenes
         levels.attach3 = Objs("story 1 attachment", 10);
         levels.extra = Objs("levels extra", 2);   // 0: the "not enough coins" panel
         levels.playername = Obj("PlayerName", active: false);
+        levels.player = Add<Text>("PlayerNameText", levels.playername);
 
         var play = Add<PlayScreen>("PlayScreen");
         play.StartCanvas = start; play.LevelCanvas = levelScreen; play.QuitCanvas = quit; play.LoadingCanvas = loading; play.TruckCanvas = selection;
@@ -65,6 +67,7 @@ public static partial class Scenes
         Add<CompleteProject.Purchaser>("Purchaser");
         var name = Add<playernameget>("PlayerNameGet");
         name.playername = Obj("NamePanel", active: false);
+        name.Username_field = Add<Text>("NameField", name.playername);
         Add<text2534>("NameLabel").gameObject.AddComponent<TextMesh>();
         var quality = Add<QUALITYSETTING>("Quality");
         quality.graphic_slider = Add<Slider>("GraphicsSlider");
