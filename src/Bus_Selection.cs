@@ -46,11 +46,12 @@ public class Bus_Selection : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the level screen, over the story screen, with the story's unlocked levels.
+    /// Opens the level screen with the story's unlocked levels.
     /// </summary>
     void story(int number)
     {
         PlayerPrefs.SetInt("story", number);
+        storycanvas.enabled = false;
         LevelCanvas.enabled = true;
         Levels.Instance.lockfun();
         Levels.Instance.levelstart();

@@ -48,8 +48,10 @@ public class MenuTests : GameTest
         Assert.True(p.button.isPlaying && !p.StartCanvas.enabled && p.TruckCanvas.enabled);
         Play("click PlayScreen.TruckbackBtn");
         Assert.True(p.StartCanvas.enabled);
-        Play("click PlayScreen.play", "click Bus_Selection.story1", "click PlayScreen.levelbackBtn");
-        Assert.True(!p.LevelCanvas.enabled && p.TruckCanvas.enabled);
+        Play("click PlayScreen.play", "click Bus_Selection.story1");
+        Assert.True(p.LevelCanvas.enabled && !p.TruckCanvas.enabled);
+        Play("click PlayScreen.levelbackBtn");
+        Assert.False(p.LevelCanvas.enabled);
         Play("click PlayScreen.seting");
         Assert.True(p.SettingPanel.activeSelf);
         Play("click PlayScreen.setingback", "click PlayScreen.quite");
