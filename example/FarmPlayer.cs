@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// Plays the Unity player's part: registers the build list, loads the splash, runs frames at a fixed
@@ -89,6 +90,9 @@ public static class FarmPlayer
                 return null;
             case "speed" when w.Length == 2 && Number(w[1], out float speed):
                 foreach (var car in Host.Components<RCC_CarControllerV3>().Where(c => c.gameObject.activeInHierarchy)) car.speed = speed;
+                return null;
+            case "press" when w.Length == 2:
+                CrossPlatformInputManager.SetButtonDown(w[1]);
                 return null;
             case "wait" when w.Length == 2 && Number(w[1], out float seconds):
                 Wait(seconds);

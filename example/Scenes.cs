@@ -275,7 +275,7 @@ public static partial class Scenes
     };
 
     /// <summary>Fields the scripts set themselves before they read them, and test for null.</summary>
-    static readonly HashSet<string> LeftEmpty = new HashSet<string> { "manage.glow", "GamePoint.trafic" };
+    static readonly HashSet<string> LeftEmpty = new HashSet<string> { "manage.glow", "GamePoint.trafic", "TSEventTrigger.tAI", "TSEventTrigger.nav" };
 
     /// <summary>
     /// Gives every object field and array the scene leaves unset a blank placeholder: an inactive

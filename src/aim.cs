@@ -49,6 +49,7 @@ public class aim : MonoBehaviour
             var allObjects = GameObject.FindGameObjectsWithTag("aim");
             var closestDistance = Mathf.Infinity;
             var currentPosition = transform.position;
+            var currentRotation = transform.rotation;
             foreach (var currentObject in allObjects)
             {
                 var distance = (currentObject.transform.position - currentPosition).sqrMagnitude;
@@ -61,9 +62,9 @@ public class aim : MonoBehaviour
                     // pointer.
                     dir.y = 0;
                     Quaternion rotation = Quaternion.LookRotation(dir);
-                    // Eases about five times the frame time toward the target; each closer
-                    // candidate applies its own Slerp in turn within the frame.
-                    transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 5);
+                    // Eases about five times the frame time toward the target, always from the
+                    // frame's starting rotation, so the last closer candidate (the nearest) decides.
+                    transform.rotation = Quaternion.Slerp(currentRotation, rotation, Time.deltaTime * 5);
 
 
                 }

@@ -7,17 +7,18 @@ namespace UnityStandardAssets.CrossPlatformInput
 {
     public static class CrossPlatformInputManager
     {
-        static readonly Dictionary<string, int> pressedFor = new Dictionary<string, int>();
+        // Made on the first press, so that a new player process (a fresh test) starts with none.
+        static Dictionary<string, int> pressedFor;
 
         /// <summary>The host presses a button between frames.</summary>
         public static void SetButtonDown(string name)
         {
-            pressedFor[name] = Time.frameCount + 1;
+            (pressedFor ?? (pressedFor = new Dictionary<string, int>()))[name] = Time.frameCount + 1;
         }
 
         public static bool GetButtonDown(string name)
         {
-            return pressedFor.TryGetValue(name, out int frame) && frame == Time.frameCount;
+            return pressedFor != null && pressedFor.TryGetValue(name, out int frame) && frame == Time.frameCount;
         }
     }
 }

@@ -44,7 +44,7 @@ namespace UnityEngine
         /// <summary>Loads a scene at once, as the player does with the first scene before any frame.</summary>
         public static void Load(int buildIndex) => Engine.LoadNow(Engine.scenes[buildIndex]);
 
-        /// <summary>One frame: Start, FixedUpdate, Update, due Invokes, coroutines, LateUpdate, then a pending load.</summary>
+        /// <summary>One frame: Start, FixedUpdate, Update, due Invokes, coroutines, LateUpdate, rendering, then a pending load.</summary>
         public static void Step(float dt)
         {
             Time.frameCount++;
@@ -57,6 +57,7 @@ namespace UnityEngine
             Engine.RunInvokes();
             Engine.RunRoutines();
             Engine.Broadcast("LateUpdate");
+            Engine.Render();
             Engine.FlushDestroyed();
             if (Engine.pendingLoad != null) { var s = Engine.pendingLoad; Engine.pendingLoad = null; Engine.LoadNow(s); }
         }
@@ -228,6 +229,25 @@ namespace UnityEngine
         {
             foreach (var b in Scripts())
                 if (b.started && b.isActiveAndEnabled && Find(b.GetType(), message).Length > 0) Call(b, message);
+        }
+
+        /// <summary>
+        /// The frame is drawn: each active camera hands its image to its scripts' OnRenderImage, and
+        /// scripts draw their gizmos, as the editor's scene view has them do. Only this frame's drawing is kept.
+        /// </summary>
+        internal static void Render()
+        {
+            Graphics.Blits.Clear(); Gizmos.Lines.Clear();
+            var image = new[] { typeof(RenderTexture), typeof(RenderTexture) };
+            foreach (var b in Scripts())
+            {
+                if (!b.started || !b.isActiveAndEnabled || b.GetComponent<Camera>()?.isActiveAndEnabled != true) continue;
+                var effect = b.GetType().GetMethod("OnRenderImage", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, image, null);
+                if (effect == null) continue;
+                try { effect.Invoke(b, new object[] { new RenderTexture(1280, 720, 24), null }); }
+                catch (TargetInvocationException e) { LogException(e.InnerException); }
+            }
+            Broadcast("OnDrawGizmos");
         }
 
         internal static void Schedule(MonoBehaviour target, string method, float delay, float rate, bool repeat)
