@@ -16,14 +16,16 @@ public abstract class GameTest : IDisposable
 {
     protected readonly StringWriter Log = new StringWriter();
 
+    /// <summary>The game's statics as a new process has them, read before any game code ran.</summary>
+    static readonly (FieldInfo field, object value)[] Fresh = typeof(manage).Assembly.GetTypes()
+        .Where(t => !t.IsGenericTypeDefinition)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => (f, f.GetValue(null))).ToArray();
+
     protected GameTest()
     {
-        foreach (var type in typeof(manage).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-        {
-            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in Fresh) field.SetValue(null, value);
         Console.SetOut(Log);
         FarmPlayer.Boot();
     }
