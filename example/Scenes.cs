@@ -148,6 +148,8 @@ public static partial class Scenes
         m.prado3 = Obj("prado3", tag: "Player");
         var farmer = m.prado3.AddComponent<person_controler>();
         farmer.rcccan = touch; farmer.stick = m.stick;
+        farmer.harvester = m.prado1; farmer.truck = m.prado2; farmer.trucktrally = m.tractortrally;
+        farmer.rccccam1 = m.extra[14]; farmer.rcccam2 = m.extra[15]; farmer.rcccam3 = m.extra[16];
 
         var pause = Add<PauseSetting>("PauseSetting");
         pause.RCCCanvas = touch; pause.pauseCanvas = Screen("PauseCanvas", false); pause.QuitCanvas = Screen("QuitCanvas", false);
@@ -178,9 +180,10 @@ public static partial class Scenes
         var blade = Add<blademove_script>("blade");
         blade.gameObject.AddComponent<Animator>();
         // One crop for each kind of work: cut with the blade, cut by the hall, sown, ploughed.
+        // One-word names, so that the start's commands can name each crop.
         foreach (var kind in new[] { "harvest", "hall", "sow", "plough" })
         {
-            var crop = Add<wheatcuting>(kind + " crop");
+            var crop = Add<wheatcuting>(kind + "-crop");
             crop.BladeMover = blade;
             crop.HallController = kind == "hall" ? hall : Add<hall12>("no hall", crop.gameObject);
             crop.SeedController = kind == "sow" ? attachPoint.part4.GetComponent<seedma>() : Add<seedma>("no seeder", crop.gameObject);
@@ -209,11 +212,14 @@ public static partial class Scenes
         var cargo = Add<treecut>("treecut");
         cargo.pickupAnimator = Add<Animator>("pickup");
         cargo.cubeBody = Add<Rigidbody>("cube body");
-        var fork = Add<ForkLevel>("fork piece");
-        fork.fork = Obj("fork", fork.gameObject, false);
-        Children(Obj("tree", tag: "tree"), "log", 1, false);
-        var fall = Add<treefal>("treefall");
-        fall.forkController = fork;
+        // Story 3's first level, "Tree Cutter", alone holds the trees: ForkLevel sets count's target
+        // to 16 and each piece cut, with the fork or the cutter, adds 2, so eight pieces.
+        var treeLevel = m.levels2[0];
+        var pieces = Enumerable.Range(0, 8).Select(i => Add<ForkLevel>("fork-piece", treeLevel)).ToArray();
+        foreach (var piece in pieces) piece.fork = Obj("fork", piece.gameObject, false);
+        Children(Obj("tree", treeLevel, tag: "tree"), "log", 8, false);
+        var fall = Add<treefal>("treefall", treeLevel);
+        fall.forkController = pieces[0];
         Children(fall.gameObject, "fallen tree", 1, false);
 
         Add<cowlvl>("cowpen").anim = Add<Animator>("cow").gameObject;
