@@ -80,13 +80,20 @@ public static class FarmPlayer
             case "hit" when w.Length == 3:
                 return Send(w[2], "OnCollisionEnter", () => new Collision(ColliderOf(w[1]).gameObject));
             case "stay" when w.Length == 4 && Number(w[3], out float stay):
+            {
+                // One collider for the whole stay: once the game hides it (its task done), it triggers no more.
+                Collider zone = null;
                 for (int i = 0, n = (int)Math.Round(stay / FrameTime); i < n && !Host.QuitRequested; i++)
                 {
-                    string problem = Send(w[2], "OnTriggerStay", () => ColliderOf(w[1]));
-                    if (problem != null) return problem;
+                    if (zone is null || zone.gameObject.activeInHierarchy)
+                    {
+                        string problem = Send(w[2], "OnTriggerStay", () => zone = zone ?? ColliderOf(w[1]));
+                        if (problem != null) return problem;
+                    }
                     Frame();
                 }
                 return null;
+            }
             case "speed" when w.Length == 2 && Number(w[1], out float speed):
                 foreach (var car in Host.Components<RCC_CarControllerV3>().Where(c => c.gameObject.activeInHierarchy)) car.speed = speed;
                 return null;

@@ -106,7 +106,8 @@ public static partial class Scenes
         m.DummyObjects = Objs("dummy", 4, true);
         m.extra = Objs("extra", 149);
         foreach (int i in new[] { 9, 10, 12 }) m.extra[i].AddComponent<Animator>();
-        m.extra[143].AddComponent<RCC_CarControllerV3>();
+        // Story 1's levels 6 and 7 drive extra[143]; its GamePoint runs the clock and wins the level.
+        m.extra[143] = Vehicle("extra 143", false);
         m.rccam = Obj("RCCCamera");
         m.thidpecam = Obj("ThirdPersonCamera");
         m.thidpecam.AddComponent<vThirdPersonCamera>();
@@ -124,7 +125,8 @@ public static partial class Scenes
         // The vehicles share the level's screens.
         Canvas end = Screen("EndCanvas", false);
         var ending = end.gameObject.AddComponent<EndingScreen>();
-        ending.imageFailed = Obj("imageFailed", active: false);
+        // EndCan shows the fail screen without showing its image: the image is on until WinCan or pause hides it.
+        ending.imageFailed = Obj("imageFailed");
         ending.imageComplete = Obj("imageComplete", active: false);
         var timer = Add<Text>("Timer");
         var progress = Add<Slider>("ParkingBar");
@@ -225,9 +227,9 @@ public static partial class Scenes
         Add<backbool>("backzone");
     }
 
-    static GameObject Vehicle(string name)
+    static GameObject Vehicle(string name, bool active = true)
     {
-        var v = Obj(name, tag: "Player");
+        var v = Obj(name, active: active, tag: "Player");
         v.AddComponent<Rigidbody>();
         v.AddComponent<RCC_CarControllerV3>();
         v.AddComponent<GamePoint>();
