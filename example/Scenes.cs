@@ -111,6 +111,8 @@ public static partial class Scenes
         foreach (int i in new[] { 9, 10, 12 }) m.extra[i].AddComponent<Animator>();
         // Story 1's levels 6 and 7 drive extra[143]; its GamePoint runs the clock and wins the level.
         m.extra[143] = Vehicle("extra 143", false);
+        // Story 1's level 8 shows extra[147] until the crusher starts; its GamePoint wins the level.
+        m.extra[147] = Vehicle("extra 147", false);
         m.rccam = Obj("RCCCamera");
         m.thidpecam = Obj("ThirdPersonCamera");
         m.thidpecam.AddComponent<vThirdPersonCamera>();

@@ -130,8 +130,9 @@ public class FarmTests : GameTest
         Play("exit hartub GamePoint", "enter cam GamePoint");
         Assert.False(Game.attchbtn.activeSelf || M.extra[15].activeSelf);
         Assert.True(M.extra[40].activeSelf);
+        int pickUps = GameObject.FindGameObjectsWithTag("aim").Length;
         Play("enter aim GamePoint");
-        Assert.Null(GameObject.FindWithTag("aim"));
+        Assert.Equal(pickUps - 1, GameObject.FindGameObjectsWithTag("aim").Length);
     }
 
     [Fact]

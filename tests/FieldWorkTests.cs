@@ -181,10 +181,10 @@ public class FieldWorkTests : GameTest
         Play("wait 12.1", "click manage.treecuter", "wait 12.1");
         Assert.True(M.prado2.activeSelf && M.extra[127].activeSelf);
         Assert.Equal(3400 + 3600 + 3800, Score);
-        Farm(3, 3);
+        Farm(1, 8);
         Play("click manage.crusher", "wait 10.1");
-        Assert.True(M.CrushAnimator.enabled);
-        Assert.Equal(3400 + 3600 + 3800 + 5000, Score);
+        Assert.True(M.CrushAnimator.enabled && !M.extra[147].activeSelf);
+        Assert.Equal(3400 + 3600 + 3800 + 4400, Score);
     }
 
     [Fact]
