@@ -109,10 +109,13 @@ public static partial class Scenes
         m.DummyObjects = Objs("dummy", 4, true);
         m.extra = Objs("extra", 149);
         foreach (int i in new[] { 9, 10, 12 }) m.extra[i].AddComponent<Animator>();
-        // Story 1's levels 6 and 7 drive extra[143]; its GamePoint runs the clock and wins the level.
-        m.extra[143] = Vehicle("extra 143", false);
-        // Story 1's level 8 shows extra[147] until the crusher starts; its GamePoint wins the level.
-        m.extra[147] = Vehicle("extra 147", false);
+        // Story 1's levels 6 and 7 drive extra[143], and level 8 shows extra[147] until the crusher
+        // starts: their GamePoints run the clock and win those levels.
+        foreach (int i in new[] { 143, 147 })
+        {
+            Object.DestroyImmediate(m.extra[i]);
+            m.extra[i] = Vehicle("extra " + i, false);
+        }
         m.rccam = Obj("RCCCamera");
         m.thidpecam = Obj("ThirdPersonCamera");
         m.thidpecam.AddComponent<vThirdPersonCamera>();

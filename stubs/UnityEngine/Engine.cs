@@ -67,12 +67,6 @@ namespace UnityEngine
 
         /// <summary>Every live component of that type, in the order the objects were made.</summary>
         public static T[] Components<T>() => Engine.Live().SelectMany(g => g.GetComponents<T>()).ToArray();
-
-        /// <summary>Runs frames of dt seconds for that long.</summary>
-        public static void Run(float seconds, float dt)
-        {
-            for (int i = 0, n = (int)Math.Round(seconds / dt); i < n && !QuitRequested; i++) Step(dt);
-        }
     }
 
     internal static class Engine
