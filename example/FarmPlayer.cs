@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
@@ -101,6 +102,29 @@ public static class FarmPlayer
             case "press" when w.Length == 2:
                 CrossPlatformInputManager.SetButtonDown(w[1]);
                 return null;
+            case "type" when w.Length >= 2:
+            {
+                var field = GameObject.Find(w[1])?.GetComponent<Text>();
+                if (field == null) return "no active text " + w[1];
+                field.text = string.Join(" ", w.Skip(2));
+                return null;
+            }
+            case "slide" when w.Length == 3 && Number(w[2], out float value):
+            {
+                var slider = GameObject.Find(w[1])?.GetComponent<Slider>();
+                if (slider == null) return "no active slider " + w[1];
+                slider.value = value;
+                return null;
+            }
+            case "tap" when w.Length == 4 && Number(w[2], out float x) && Number(w[3], out float y):
+            {
+                // Unity's raycaster asks every raycast filter on the object whether the press lands there.
+                var obj = GameObject.Find(w[1]);
+                if (obj == null) return "no active " + w[1];
+                bool lands = obj.GetComponents<ICanvasRaycastFilter>().All(f => f.IsRaycastLocationValid(new Vector2(x, y), null));
+                Console.WriteLine(w[1] + (lands ? ": the press lands" : ": the press passes through"));
+                return null;
+            }
             case "wait" when w.Length == 2 && Number(w[1], out float seconds):
                 Wait(seconds);
                 return null;

@@ -89,9 +89,14 @@ public static partial class Scenes
         lines.LineAudioSources = Many<AudioSource>("line voice", 2);
         lines.this1 = lines.gameObject;
         Add<textchange>("Title");
-        // A button that takes clicks only where its sprite is drawn; the art is a blank placeholder.
+        // A button that takes clicks only where its sprite is drawn; the art is a blank placeholder,
+        // opaque but for its four corner pixels.
         var shaped = UIButton("ShapedButton");
-        shaped.image.sprite = Sprite.Create(new Texture2D(3, 3) { name = "shaped button" }, new Rect(0, 0, 3, 3), new Vector2(0.5f, 0.5f));
+        var art = new Texture2D(3, 3) { name = "shaped button" };
+        for (int x = 0; x < 3; x++)
+            for (int y = 0; y < 3; y++)
+                if (x == 1 || y == 1) art.SetPixel(x, y, Color.white);
+        shaped.image.sprite = Sprite.Create(art, new Rect(0, 0, 3, 3), new Vector2(0.5f, 0.5f));
         shaped.gameObject.AddComponent<AlphaButtonClickMask>();
         Add<BackAudio>("Music").gameObject.AddComponent<AudioSource>();
         Fill();
@@ -186,6 +191,11 @@ public static partial class Scenes
         hall.hall99 = true;
         attachPoint.part4 = Obj("seeder", active: false);
         attachPoint.part4.AddComponent<seedma>().seed99 = true;
+        attachPoint.part1 = Obj("harvester attachment", active: false);
+        attachPoint.part2 = Obj("trolley attachment", active: false);
+        attachPoint.part5 = Obj("water attachment", active: false);
+        attachPoint.part6 = Obj("chemical attachment", active: false);
+        attachPoint.part7 = Obj("fork attachment", active: false);
 
         var blade = Add<blademove_script>("blade");
         blade.gameObject.AddComponent<Animator>();
@@ -236,8 +246,10 @@ public static partial class Scenes
         Add<cowlvl1>("cowlvl1");
         Add<buttononoff>("actionzone");
         var gate = Add<boxcollider>("gate");
-        for (int i = 0; i < 5; i++) gate.gameObject.AddComponent<BoxCollider>();
+        for (int i = 0; i < 5; i++) gate.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         gate.harvester = m.prado1;
+        // The attachments that attach shows, in its order.
+        gate.arr = new[] { attachPoint.part1, attachPoint.part2, attachPoint.part3, attachPoint.part4, attachPoint.part5, attachPoint.part6, attachPoint.part7 };
         Add<backbool>("backzone");
     }
 
@@ -287,7 +299,7 @@ public static partial class Scenes
     /// <summary>Array lengths where the scripts index an array the scene leaves to the filler.</summary>
     static readonly Dictionary<string, int> Lengths = new Dictionary<string, int>
     {
-        ["manage.animati"] = 4, ["attach.extr"] = 2, ["boxcollider.arr"] = 7,
+        ["manage.animati"] = 4, ["attach.extr"] = 2,
     };
 
     /// <summary>Fields the scripts set themselves before they read them, and test for null.</summary>

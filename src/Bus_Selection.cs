@@ -51,7 +51,6 @@ public class Bus_Selection : MonoBehaviour
     void story(int number)
     {
         PlayerPrefs.SetInt("story", number);
-        storycanvas.enabled = false;
         LevelCanvas.enabled = true;
         Levels.Instance.lockfun();
         Levels.Instance.levelstart();

@@ -1162,7 +1162,7 @@ public class Levels : MonoBehaviour
         if (PlayerPrefs.GetInt("story") == 1)
         {
             Debug.Log("++++++++++ story 1 +++++++");
-            if (PlayerPrefs.GetInt("LevelNumber") == 1 || PlayerPrefs.GetInt("LevelNumber") == 2 || PlayerPrefs.GetInt("LevelNumber") == 5 || PlayerPrefs.GetInt("LevelNumber") == 6 || PlayerPrefs.GetInt("LevelNumber") == 6 || PlayerPrefs.GetInt("LevelNumber") == 8 || PlayerPrefs.GetInt("LevelNumber") == 10)
+            if (PlayerPrefs.GetInt("LevelNumber") == 1 || PlayerPrefs.GetInt("LevelNumber") == 2 || PlayerPrefs.GetInt("LevelNumber") == 5 || PlayerPrefs.GetInt("LevelNumber") == 8 || PlayerPrefs.GetInt("LevelNumber") == 10)
             {
                 Debug.Log("attach value of att2        " + PlayerPrefs.GetInt("atch2"));
                 if (PlayerPrefs.GetInt("atch2") < PlayerPrefs.GetInt("LevelNumber"))

@@ -299,6 +299,8 @@ public class FieldWorkTests : GameTest
         c = One<boxcollider>().GetComponents<BoxCollider>();
         Play("click boxcollider.colll");
         Assert.True(c[1].isTrigger);
+        Play("click attach.hartub12", "click boxcollider.colll");
+        Assert.False(c[1].isTrigger);
         Farm(2, 8);
         c = One<boxcollider>().GetComponents<BoxCollider>();
         Play("click boxcollider.colll");

@@ -49,9 +49,9 @@ public class MenuTests : GameTest
         Play("click PlayScreen.TruckbackBtn");
         Assert.True(p.StartCanvas.enabled);
         Play("click PlayScreen.play", "click Bus_Selection.story1");
-        Assert.True(p.LevelCanvas.enabled && !p.TruckCanvas.enabled);
+        Assert.True(p.LevelCanvas.enabled);
         Play("click PlayScreen.levelbackBtn");
-        Assert.False(p.LevelCanvas.enabled);
+        Assert.True(!p.LevelCanvas.enabled && p.TruckCanvas.enabled);
         Play("click PlayScreen.seting");
         Assert.True(p.SettingPanel.activeSelf);
         Play("click PlayScreen.setingback", "click PlayScreen.quite");
@@ -81,7 +81,9 @@ public class MenuTests : GameTest
         Menu("click PlayScreen.play", "click Bus_Selection.story2");
         Assert.True(One<Levels>().level.enabled);
         Assert.Equal((2, 4), (PlayerPrefs.GetInt("story"), Open()));
-        Play("click PlayScreen.levelbackBtn", "click Bus_Selection.story1");
+        Play("click PlayScreen.levelbackBtn");
+        Assert.True(One<Bus_Selection>().storycanvas.enabled);
+        Play("click Bus_Selection.story1");
         Assert.Equal((1, 2), (PlayerPrefs.GetInt("story"), Open()));
     }
 
@@ -118,6 +120,15 @@ public class MenuTests : GameTest
         Assert.InRange(l.loading.GetComponent<AsyncLoadScene>().progress.value, 0.45f, 0.55f);
         Assert.Equal("playscreen", Scene);
         Play("wait 1.1");
+        Assert.Equal("test", Scene);
+    }
+
+    [Fact]
+    public void StoryOneLevelSixAfterLevelFivesAttachmentLoadsTheFarm()
+    {
+        PlayerPrefs.SetInt("lockNumb", 6);
+        PlayerPrefs.SetInt("atch2", 5);
+        Menu("click PlayScreen.play", "click Bus_Selection.story1", "click Levels.Level6", "wait 3.2");
         Assert.Equal("test", Scene);
     }
 
@@ -206,9 +217,7 @@ public class MenuTests : GameTest
         Play("click playernameget.nameset");
         Assert.True(!n.playername.activeSelf && l.playername.activeSelf && PlayerPrefs.HasKey("GoldAmount"));
         Assert.Equal("", l.player.text);
-        Play("click playernameget.playern");
-        n.Username_field.text = "Ann";
-        Play("click playernameget.nameset");
+        Play("click playernameget.playern", "type NameField Ann", "click playernameget.nameset");
         Assert.Equal(("Ann", "Ann"), (PlayerPrefs.GetString("GoldAmount"), l.player.text));
         SceneManager.LoadScene("playscreen");
         Play("wait 0.1");
@@ -222,8 +231,7 @@ public class MenuTests : GameTest
         Menu();
         var slider = One<QUALITYSETTING>().graphic_slider;
         Assert.Equal((0f, 0), (slider.value, QualitySettings.GetQualityLevel()));
-        slider.value = 2;
-        Play("click QUALITYSETTING.graphic_control");
+        Play("slide GraphicsSlider 2", "click QUALITYSETTING.graphic_control");
         Assert.Equal((2, 6), (PlayerPrefs.GetInt("Graphics_N"), QualitySettings.GetQualityLevel()));
         SceneManager.LoadScene("playscreen");
         Play("wait 0.1");

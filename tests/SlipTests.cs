@@ -40,14 +40,8 @@ public class SlipTests : GameTest
     [Fact]
     public void ShapedButtonTakesTheClickOnThePixelUnderIt()
     {
-        Play("wait 2.5");
-        var mask = One<AlphaButtonClickMask>();
-        var image = mask.GetComponent<UnityEngine.UI.Image>();
-        image.sprite.texture.SetPixel(1, 1, Color.white);
-        image.rectTransform.position = new Vector3(100, 100, 0);
-        image.rectTransform.sizeDelta = new Vector2(60, 60);
-        Assert.True(mask.IsRaycastLocationValid(new Vector2(100, 100), null));
-        Assert.False(mask.IsRaycastLocationValid(new Vector2(75, 75), null));
+        Play("wait 2.5", "tap ShapedButton 0 0", "tap ShapedButton -50 -50");
+        Assert.EndsWith("ShapedButton: the press lands\nShapedButton: the press passes through\n", Log.ToString().Replace("\r", ""));
     }
 
     [Fact]
