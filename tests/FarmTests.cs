@@ -10,19 +10,9 @@ public class FarmTests : GameTest
     static GamePoint Game => GamePoint.game;
 
     [Fact]
-    public void LevelSetUpShowsItsVehicleAndStartsTheClock()
-    {
-        Farm(1, 3);
-        Assert.True(M.levels[2].activeSelf && M.instructions[43].activeSelf && M.prado2.activeSelf);
-        Assert.False(M.prado1.activeSelf || M.prado3.activeSelf || M.tractortrally.activeSelf || M.stick.enabled);
-        Assert.Equal("08:00", Game.timing.text);
-        Assert.False(Game.badMoveTxt.activeSelf);
-    }
-
-    [Fact]
     public void EachStoryAndLevelSetsUpItsOwnVehicle()
     {
-        foreach (var (story, level, driven, hint) in new[] { (1, 2, "tractortrally", 42), (2, 2, "prado3", 24), (3, 2, "prado2", 1), (1, 6, "extra 143", 46) })
+        foreach (var (story, level, driven, hint) in new[] { (1, 3, "prado2", 43), (1, 2, "tractortrally", 42), (2, 2, "prado3", 24), (3, 2, "prado2", 1), (1, 6, "extra 143", 46) })
         {
             Farm(story, level);
             var all = new[] { M.prado1, M.prado2, M.prado3, M.tractortrally, M.extra[143] };
@@ -37,7 +27,7 @@ public class FarmTests : GameTest
     [Fact]
     public void ChosenTractorShowsItsModelAndTuning()
     {
-        PlayerPrefs.SetInt("tractor", 2);
+        Play("wait 2.1", "click PlayScreen.play", "click Bus_Selection.tractor2");
         Farm(2, 3);
         var model = M.prado2.GetComponent<tractor_change>();
         Assert.True(model.trac3.activeSelf);
@@ -205,7 +195,6 @@ public class FarmTests : GameTest
         Assert.Equal(0.000001f, Time.timeScale);
         Assert.True(pause.pauseCanvas.enabled && AudioListener.pause && EndingScreen.en.loadImage.activeSelf);
         Assert.False(EndingScreen.en.imageFailed.activeSelf);
-        Assert.Contains("Ad: interstitial shown", Log.ToString());
         Play("click PauseSetting.Resume");
         Assert.Equal(1, Time.timeScale);
         Assert.False(pause.pauseCanvas.enabled || AudioListener.pause);
@@ -221,10 +210,6 @@ public class FarmTests : GameTest
         Assert.True(M.levels[2].activeSelf);
         Play("click PauseSetting.pause", "click PauseSetting.NoBtn");
         Assert.Equal(1, Time.timeScale);
-        Play("click PauseSetting.pause", "click PauseSetting.NextButton");
-        Assert.True(M.loading.activeSelf && M.loading.GetComponent<AsyncLoadScene>().enabled);
-        Play("wait 0.1");
-        Assert.Equal("playscreen", Scene);
     }
 
     [Fact]

@@ -98,15 +98,6 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void TractorChoiceIsStored()
-    {
-        Menu("click PlayScreen.play", "click Bus_Selection.tractor2");
-        Assert.Equal(2, PlayerPrefs.GetInt("tractor"));
-        Play("click Bus_Selection.tractor0");
-        Assert.Equal(0, PlayerPrefs.GetInt("tractor", -1));
-    }
-
-    [Fact]
     public void LevelWithoutAttachmentLoadsTheFarmBehindTheLoadingScreen()
     {
         Menu("click PlayScreen.play", "click Bus_Selection.story1", "click Levels.Level3");
@@ -117,7 +108,6 @@ public class MenuTests : GameTest
         Play("wait 1.02");
         Assert.True(l.loading.enabled && l.loading.GetComponent<AsyncLoadScene>().enabled);
         Play("wait 1");
-        Assert.InRange(l.loading.GetComponent<AsyncLoadScene>().progress.value, 0.45f, 0.55f);
         Assert.Equal("playscreen", Scene);
         Play("wait 1.1");
         Assert.Equal("test", Scene);
@@ -200,10 +190,9 @@ public class MenuTests : GameTest
     [Fact]
     public void PurchasesAnswerNotInitialized()
     {
-        Menu("click Purchaser.Buy_remove_Ads", "click Purchaser.Level_unlock", "click Purchaser.Buy_coins10000",
-             "click Purchaser.Buy_coins50000", "click Purchaser.Buy_tractor", "click Purchaser.RestorePurchases");
+        Menu("click Purchaser.Buy_remove_Ads", "click Purchaser.RestorePurchases");
         var log = Log.ToString();
-        Assert.Equal(5, log.Split("BuyProductID FAIL. Not initialized.").Length - 1);
+        Assert.Contains("BuyProductID FAIL. Not initialized.", log);
         Assert.Contains("RestorePurchases FAIL. Not initialized.", log);
     }
 

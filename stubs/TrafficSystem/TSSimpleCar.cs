@@ -3,14 +3,11 @@ using UnityEngine;
 
 public class TSSimpleCar : MonoBehaviour
 {
-    public float steering, brake, throttle;
-    public bool isUpSideDown;
+    public float brake, throttle;
 
     public void OnAIUpdate(float steering, float brake, float throttle, bool isUpSideDown)
     {
-        this.steering = steering;
         this.brake = brake;
         this.throttle = throttle;
-        this.isUpSideDown = isUpSideDown;
     }
 }

@@ -10,11 +10,10 @@ public class TSTrafficAI : MonoBehaviour
     public OnUpdateAIDelegate OnUpdateAI;
     public UpdateCarSpeedDelegate UpdateCarSpeed;
     public float steering, brake, throttle;
-    public float currentSpeed;
 
     void FixedUpdate()
     {
-        if (UpdateCarSpeed != null) UpdateCarSpeed(out currentSpeed);
+        if (UpdateCarSpeed != null) UpdateCarSpeed(out _);
         if (OnUpdateAI != null) OnUpdateAI(steering, brake, throttle, false);
     }
 }

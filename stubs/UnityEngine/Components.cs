@@ -29,10 +29,8 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        string state = "New State";
-        /// <summary>The current state is "New State" until the host plays another.</summary>
-        public void Play(string stateName) => state = stateName;
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { state = state };
+        /// <summary>The current state is always "New State": nothing plays another.</summary>
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { state = "New State" };
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && (bool)v;
         public void SetFloat(string name, float value) => parameters[name] = value;
@@ -59,14 +57,13 @@ namespace UnityEngine
         public void SetTexture(string name, Texture value) => properties[name] = value;
         public Texture GetTexture(string name) => properties.TryGetValue(name, out var v) ? (Texture)v : null;
         public void SetFloat(string name, float value) => properties[name] = value;
-        public float GetFloat(string name) => properties.TryGetValue(name, out var v) ? (float)v : 0;
     }
 
     public class Renderer : Component
     {
         Material own;
         public bool enabled { get; set; } = true;
-        public Material material { get => own ?? (own = new Material()); set => own = value; }
+        public Material material => own ?? (own = new Material());
     }
 
     public class SpriteRenderer : Renderer
@@ -203,7 +200,6 @@ namespace UnityEngine
     {
         public Collision(GameObject other) { gameObject = other; }
         public GameObject gameObject { get; }
-        public Transform transform => gameObject.transform;
     }
 
     public interface ICanvasRaycastFilter
@@ -246,7 +242,7 @@ namespace UnityEngine.UI
     {
         Image target;
         public bool interactable { get; set; } = true;
-        public Image image { get => target ?? (target = GetComponent<Image>()); set => target = value; }
+        public Image image => target ?? (target = GetComponent<Image>());
     }
 
     public class Button : Selectable { }
@@ -254,10 +250,9 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         float current;
-        public float minValue { get; set; }
         public float maxValue { get; set; } = 1;
-        /// <summary>Kept between minValue and maxValue, as Unity's slider does.</summary>
-        public float value { get => current; set => current = Mathf.Clamp(value, minValue, maxValue); }
+        /// <summary>Kept between 0 and maxValue, as Unity's slider does.</summary>
+        public float value { get => current; set => current = Mathf.Clamp(value, 0, maxValue); }
     }
 }
 

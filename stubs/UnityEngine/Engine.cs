@@ -18,7 +18,7 @@ namespace UnityEngine
         public static int Loads { get; internal set; }
 
         /// <summary>A clean engine: no scenes, no objects, time and settings at their start values.</summary>
-        public static void Reset(int seed = 0)
+        public static void Reset()
         {
             Engine.Clear();
             Engine.scenes.Clear();
@@ -35,7 +35,7 @@ namespace UnityEngine
             QualitySettings.level = 0;
             RenderSettings.skybox = new Material();
             Terrain.activeTerrain = null;
-            Random.InitState(seed);
+            Random.InitState(0);
         }
 
         public static void RegisterScene(int buildIndex, string name, Action build)
@@ -322,7 +322,7 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
     }
 
-    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, LinuxPlayer = 13 }
 
     public static class Application
     {

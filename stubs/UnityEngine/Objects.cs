@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, DontSave = 52 }
+    public enum HideFlags { DontSave = 52 }
 
     public class Object
     {
@@ -32,17 +32,11 @@ namespace UnityEngine
         public static void DestroyImmediate(Object obj) => Engine.Destroy(obj, true);
 
         /// <summary>Copies a GameObject, or the GameObject of a component, with its components and children.</summary>
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-            => Instantiate(original, (Vector3?)position, rotation);
-
-        static T Instantiate<T>(T original, Vector3? position, Quaternion? rotation) where T : Object
         {
-            if (!(original is GameObject) && !(original is Component))
-                return (T)original.MemberwiseCloneInternal();
             var source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var copy = Engine.Clone(source, null);
-            if (position.HasValue) { copy.transform.position = position.Value; copy.transform.rotation = rotation.Value; }
+            copy.transform.position = position; copy.transform.rotation = rotation;
             Engine.Activated(copy);
             if (original is GameObject) return (T)(Object)copy;
             return (T)(Object)copy.components[source.components.IndexOf((Component)(Object)original)];
@@ -55,13 +49,11 @@ namespace UnityEngine
         bool activeFlag = true;
         public string tag { get; set; } = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-        public GameObject(string name, params Type[] types)
+        public GameObject(string name)
         {
             this.name = name;
             components.Add(new Transform { go = this });
             Engine.Register(this);
-            foreach (var type in types) AddComponent(type);
         }
 
         public Transform transform => (Transform)components[0];
@@ -144,7 +136,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
         public bool CompareTag(string value) => go.CompareTag(value);
-        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
         /// <summary>What an engine component does when its object first becomes active.</summary>
         internal virtual void OnAwake() { }
     }
@@ -162,7 +153,6 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, 0, false);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate, true);
-        public void CancelInvoke() => Engine.Cancel(this, null);
         public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
         public Coroutine StartCoroutine(string methodName) => Engine.StartRoutine(this, (IEnumerator)Engine.Call(this, methodName));
