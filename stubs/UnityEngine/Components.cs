@@ -20,17 +20,16 @@ namespace UnityEngine
         public static bool pause { get; set; }
     }
 
+    /// <summary>The current state is always "New State": nothing plays another.</summary>
     public struct AnimatorStateInfo
     {
-        internal string state;
-        public bool IsName(string name) => state == name;
+        public bool IsName(string name) => name == "New State";
     }
 
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        /// <summary>The current state is always "New State": nothing plays another.</summary>
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { state = "New State" };
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo();
         public void SetBool(string name, bool value) => parameters[name] = value;
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && (bool)v;
         public void SetFloat(string name, float value) => parameters[name] = value;

@@ -248,7 +248,7 @@ namespace UnityEngine
             => invokes.Add(new Pending { target = target, method = method, due = Time.time + delay, rate = rate, repeat = repeat });
 
         internal static void Cancel(MonoBehaviour target, string method)
-            => invokes.RemoveAll(p => p.target == (object)target && (method == null || p.method == method));
+            => invokes.RemoveAll(p => p.target == (object)target && p.method == method);
 
         internal static void RunInvokes()
         {
