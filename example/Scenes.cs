@@ -85,7 +85,7 @@ public static partial class Scenes
         var mission = Add<AnimatedText>("Mission");
         mission.MissionStateMent = new[] { "Mission 1" };
         var lines = Add<AnimatedText1>("MissionLines");
-        lines.MissionStateMent = new[] { "Line 1", "Line 2" };
+        lines.MissionStateMent = new[] { "Drive the tractor to the field", "Line 2" };
         lines.LineAudioSources = Many<AudioSource>("line voice", 2);
         lines.this1 = lines.gameObject;
         Add<textchange>("Title");
@@ -183,7 +183,7 @@ public static partial class Scenes
     static void FieldWork(manage m)
     {
         var tractor = m.prado2.GetComponent<GamePoint>();
-        foreach (var tag in new[] { "fork", "plough", "hartub", "hall", "seed", "watermachine", ".", "test" }) Obj("attachment " + tag, tag: tag);
+        foreach (var tag in new[] { "fork", "plough", "hartub", "hall", "seed", "watermachine", "chemical", "test" }) Obj("attachment " + tag, tag: tag);
         var attachPoint = Add<attach>("attach");
         attachPoint.carControllers = m.tractortrally.GetComponent<RCC_CarControllerV3>();
         attachPoint.part3 = Obj("hall attachment", active: false);

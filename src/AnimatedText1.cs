@@ -53,6 +53,7 @@ public class AnimatedText1 : MonoBehaviour
 		
 		if (gameObject.activeInHierarchy) {
 			
+				StopCoroutine ("WaitForNextLetter");
 				StartCoroutine ("WaitForNextLetter");
 
 

@@ -25,7 +25,7 @@ public class BackAudio : MonoBehaviour
             {
                 au.Play();
             }
-            if (au.isPlaying == false)
+            if (au2.isPlaying == false)
             {
                 au2.Play();
             }

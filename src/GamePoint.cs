@@ -254,9 +254,9 @@ public class GamePoint : MonoBehaviour
 	}
 	public void EndCan()
 	{
-		Invoke("loadfalse", 0.75f);
 		if (!winning)
 		{
+			Invoke("loadfalse", 0.75f);
 			EndingScreen.en.loadImage.SetActive(false);
 			if (!Ads)
 			{
@@ -283,6 +283,7 @@ public class GamePoint : MonoBehaviour
 		EndCanvas.enabled = false;
 		Time.timeScale = 1f;
 		AudioListener.volume = 1f;
+		AudioListener.pause = false;
 		manage.Instance.failtxt1.SetActive(false);
 		manage.Instance.RccTouchCanvas.enabled = true;
 		trafic.gameObject.SetActive(false);

@@ -23,7 +23,7 @@ public class PedestrianController : MonoBehaviour
 
     void UpdateSpeed(out float carSpeed)
     {
-        carSpeed = body.velocity.z;
+        carSpeed = Vector3.Dot(body.velocity, transform.forward);
     }
 
 

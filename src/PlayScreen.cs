@@ -241,8 +241,7 @@ public class PlayScreen : MonoBehaviour
 
 
 
-        // The name embeds the float total, so each different total yields a different event name.
-        string name14 = "User_Played_Time_" + PlayerPrefs.GetFloat("user_time");
+        string name14 = "User_Played_Time";
 
         Dictionary<string, object> payment_Log1 = new Dictionary<string, object>();
 
@@ -255,10 +254,10 @@ public class PlayScreen : MonoBehaviour
     {
         // Static counter, so it counts quits within this process only and is not saved.
         counter_ana++;
-        QuitAnalytics(counter_ana);
-        // This runs after the report, so the event carries the total up to the last session.
-        // Time.time is seconds since startup: 120 stored plus 30 this run saves 150.
+        // Time.time is seconds since startup: 120 stored plus 30 this run saves 150, and the
+        // report below carries that total.
         PlayerPrefs.SetFloat("user_time", (PlayerPrefs.GetFloat("user_time") + Time.time));
+        QuitAnalytics(counter_ana);
         Debug.Log("  ending time   " + PlayerPrefs.GetFloat("user_time"));
     }
     #endregion

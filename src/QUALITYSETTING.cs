@@ -5,10 +5,10 @@ public class QUALITYSETTING : MonoBehaviour {
 	public Slider graphic_slider;
 	// Use this for initialization
 	void Start () {
-		// With no saved key, GetInt returns 0, so the branch below still applies quality 0 and
-		// moves the slider back to 0.
+		// With no saved key, the slider's default of 1 is applied and saved for the branch below.
 		if (!PlayerPrefs.HasKey ("Graphics_N")) {
 			graphic_slider.value = 1;
+			graphic_control ();
 		}
 		if (PlayerPrefs.GetInt ("Graphics_N") == 0) {
 			QualitySettings.SetQualityLevel (0);

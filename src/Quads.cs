@@ -12,6 +12,8 @@ public class Quads : MonoBehaviour
 	public static Mesh[] meshes;
 	[System.NonSerialized]
 	public static int currentQuads;
+	[System.NonSerialized]
+	public static int currentWidth;
 	
 	public static bool HasMeshes(){
 		// Destroyed meshes compare equal to null, so any lost entry forces a rebuild.
@@ -51,8 +53,8 @@ public class Quads : MonoBehaviour
 	// We need to create multiple meshes since in heavily tesselated scenarios we might be limited to the 65000 vertices per mesh limit
 	public static Mesh[] GetMeshes (int totalWidth, int totalHeight)
 	{
-		// Reuse keys only on the quad count: 64x32 and 32x64 both give 2048 and share meshes.
-		if (HasMeshes() && currentQuads == totalWidth*totalHeight) {
+		// Reuse keys on the width and the quad count: 64x32 and 32x64 get their own meshes.
+		if (HasMeshes() && currentQuads == totalWidth*totalHeight && currentWidth == totalWidth) {
 			return meshes;
 		}
 		
@@ -62,7 +64,9 @@ public class Quads : MonoBehaviour
 
 		int totalQuads = totalWidth*totalHeight;
 		currentQuads = totalQuads;
+		currentWidth = totalWidth;
 		int meshCount = Mathf.CeilToInt((1.0f*totalQuads)/(1.0f*maxQuads));
+		Cleanup ();
 		meshes = new Mesh[meshCount];
 		
 		int meshIndex = 0;

@@ -17,6 +17,8 @@ public class Triangles : MonoBehaviour
     public static Mesh[] meshes;
     [NonSerialized]
     public static int currentTris;
+    [NonSerialized]
+    public static int currentWidth;
 
     public static bool HasMeshes()
     {
@@ -43,8 +45,8 @@ public class Triangles : MonoBehaviour
 
     public static Mesh[] GetMeshes(int totalWidth, int totalHeight)
     {
-        // The cache is keyed on the tile count alone, not on width and height separately.
-        if (HasMeshes() && currentTris == totalWidth * totalHeight)
+        // The cache is keyed on the width and the tile count, so a swapped layout gets its own meshes.
+        if (HasMeshes() && currentTris == totalWidth * totalHeight && currentWidth == totalWidth)
         {
             return meshes;
         }
@@ -53,10 +55,12 @@ public class Triangles : MonoBehaviour
         const int maxTrisPerMesh = 21666;
         int trisCount = (int)(totalWidth * totalHeight);
         currentTris = trisCount;
+        currentWidth = totalWidth;
         // Example: 240 by 135 tiles gives 32400 triangles, split into two meshes of 21666 and
         // 10734. Zero tiles gives an empty array.
         int meshCount = Mathf.CeilToInt(1f * trisCount / (1f * maxTrisPerMesh));
 
+        Cleanup();
         meshes = new Mesh[meshCount];
 
         for (int m = 0, offset = 0; offset < trisCount; m++, offset += maxTrisPerMesh)

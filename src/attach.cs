@@ -205,7 +205,7 @@ public class attach : MonoBehaviour
 
     {
 
-        GameObject.FindGameObjectWithTag(".").SetActive(false);
+        GameObject.FindGameObjectWithTag("chemical").SetActive(false);
 
         part6.SetActive(true);
 

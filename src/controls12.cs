@@ -63,7 +63,7 @@ public class controls12 : MonoBehaviour {
             RCC_Settings.Instance.useSteeringWheelForSteering = false;
             Debug.Log("btn");
         }
-        if (PlayerPrefs.GetInt("control") == 3)
+        if (PlayerPrefs.GetInt("control") == 3 || PlayerPrefs.GetInt("control") == 0)
         {
             RCC_Settings.Instance.useAccelerometerForSteering = true;
             RCC_Settings.Instance.useSteeringWheelForSteering = false;
@@ -120,8 +120,7 @@ public class controls12 : MonoBehaviour {
             RCC_Settings.Instance.useAccelerometerForSteering = true;
             RCC_Settings.Instance.useSteeringWheelForSteering = false;
             Debug.Log("tilt");
-            // A 0 stored here matches none of the checks in Start, so after a relaunch
-            // RCC_Settings keep their current values.
+            // Start reads the 0 stored here as tilt, so the mode survives a relaunch.
             PlayerPrefs.SetInt("control", 0);
         }
     }

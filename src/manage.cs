@@ -1039,7 +1039,7 @@ public class manage : MonoBehaviour
 		extra [64].SetActive (true);
 		extra [65].SetActive (true);
 		extra [69].SetActive (true);
-				if (PlayerPrefs.GetInt ("LevelNumber1") == 2) {
+				if (PlayerPrefs.GetInt ("story") == 2 && PlayerPrefs.GetInt ("LevelNumber1") == 2) {
 					extra [46].SetActive (true);
 				}
 		extra [66].SetActive (false);
@@ -1150,6 +1150,7 @@ public class manage : MonoBehaviour
 		for (int a =0; a<instructions.Length; a++) {
 		
 			instructions[a].SetActive(false);
+		}
 			mobile.enabled = true;
 			Time.timeScale = 1;
 			InstructionsDismissed= true;
@@ -1190,7 +1191,6 @@ public class manage : MonoBehaviour
 			}
 		
 		}
-		}
 
 
 	void QuitAnalytics(int counter){
@@ -1217,7 +1217,7 @@ public class manage : MonoBehaviour
 			Analytics.CustomEvent(Quit,  stas);
 		}
 
-		string start="User_Played_Time_"+PlayerPrefs.GetFloat("user_time");
+		string start="User_Played_Time";
 
 		Dictionary<string, object> stat = new Dictionary<string, object>();
 		stat.Add("User_Played_Time ",  PlayerPrefs.GetFloat("user_time"));
@@ -1234,8 +1234,8 @@ public class manage : MonoBehaviour
 	void OnApplicationQuit() {
 
 		counter_ana++;
-		QuitAnalytics(counter_ana);
 		PlayerPrefs.SetFloat ("user_time", PlayerPrefs.GetFloat ("user_time")+Time.time);
+		QuitAnalytics(counter_ana);
 		Debug.Log ("  ending time   "+PlayerPrefs.GetFloat ("user_time"));
 	}
 }

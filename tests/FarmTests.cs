@@ -63,6 +63,7 @@ public class FarmTests : GameTest
     {
         Farm(2, 3);
         Play("click manage.instremove");
+        Assert.Single(Log.ToString().Split('\n'), line => line.StartsWith("dummmyyyy"));
         var glow = GameObject.Find("glow").transform;
         Assert.True(M.prado2.GetComponent<RCC_CarControllerV3>().engineRunning && glow.GetChild(0).gameObject.activeSelf);
         Assert.False(M.RccTouchCanvas.enabled);
@@ -217,8 +218,8 @@ public class FarmTests : GameTest
     {
         Farm(2, 5, 2);
         Play("quit");
-        Assert.Equal(new[] { "Quit_Level_Story2_5", "User_Played_Time_0" }, Events.Select(e => e.name));
+        Assert.Equal(new[] { "Quit_Level_Story2_5", "User_Played_Time" }, Events.Select(e => e.name));
         Assert.Equal(1, Events[0].data["Quit "]);
-        Assert.Equal(Time.time, PlayerPrefs.GetFloat("user_time"));
+        Assert.Equal(Time.time, Events[1].data["User_Played_Time "]);
     }
 }

@@ -21,6 +21,10 @@ public class FieldWorkTests : GameTest
         Play("click attach.hall12");
         Assert.True(a.part3.activeSelf && GamePoint.game.harvester1);
         Assert.False(a.gameObject.activeSelf || GameObject.FindWithTag("hall"));
+        Farm(1, 3);
+        Play("click attach.chemical12");
+        Assert.True(One<attach>().part6.activeSelf);
+        Assert.Null(GameObject.FindWithTag("chemical"));
 
         Farm(1, 3);
         Play("click attach.trallyattach");

@@ -69,8 +69,8 @@ public class MenuTests : GameTest
         PlayerPrefs.SetInt("LevelNumber2", 5);
         PlayerPrefs.SetFloat("user_time", 120);
         Menu("quit");
-        Assert.Equal(new[] { "Quit_Level_Story2_5", "User_Played_Time_120" }, Analytics.Events.Select(e => e.name));
-        Assert.Equal(122.1f, PlayerPrefs.GetFloat("user_time"), 3);
+        Assert.Equal(new[] { "Quit_Level_Story2_5", "User_Played_Time" }, Analytics.Events.Select(e => e.name));
+        Assert.Equal(122.1f, (float)Analytics.Events[1].data["User_Played_Time_ "], 3);
     }
 
     [Fact]
@@ -219,7 +219,7 @@ public class MenuTests : GameTest
     {
         Menu();
         var slider = One<QUALITYSETTING>().graphic_slider;
-        Assert.Equal((0f, 0), (slider.value, QualitySettings.GetQualityLevel()));
+        Assert.Equal((1f, 1), (slider.value, QualitySettings.GetQualityLevel()));
         Play("slide GraphicsSlider 2", "click QUALITYSETTING.graphic_control");
         Assert.Equal((2, 6), (PlayerPrefs.GetInt("Graphics_N"), QualitySettings.GetQualityLevel()));
         SceneManager.LoadScene("playscreen");
@@ -237,6 +237,10 @@ public class MenuTests : GameTest
         Play("click controls12.sterring");
         Assert.Equal((2, false, false), Mode());
         Play("click controls12.sterring");
+        Assert.Equal((0, false, true), Mode());
+        s.useSteeringWheelForSteering = true; s.useAccelerometerForSteering = false;
+        SceneManager.LoadScene("playscreen");
+        Play("wait 0.1");
         Assert.Equal((0, false, true), Mode());
         Play("click controls12.sterring");
         Assert.Equal((1, true, false), Mode());
@@ -277,11 +281,13 @@ public class MenuTests : GameTest
         Menu("wait 0.2");
         var mission = One<AnimatedText>().TextArea;
         var lines = One<AnimatedText1>();
-        Assert.Equal(("Missi", "L"), (mission.text, lines.TextArea.text));
+        Assert.Equal(("Missi", "D"), (mission.text, lines.TextArea.text));
         Assert.True(lines.LineAudioSources[0].isPlaying);
+        Play("wait 1");
+        int typed = lines.TextArea.text.Length;
         Play("wait 0.5");
-        Assert.Equal(("Mission 1", "Line 1"), (mission.text, lines.TextArea.text));
-        Play("wait 1.5");
+        Assert.Equal(("Mission 1", typed + 5), (mission.text, lines.TextArea.text.Length));
+        Play("wait 3");
         Assert.True(lines.TextArea.text == null && !lines.gameObject.activeSelf && lines.other.activeSelf);
     }
 

@@ -209,8 +209,8 @@ public class SceneryTests : GameTest
         Farm(1, 2);
         Assert.Equal(new[] { 10833 * 4, 3567 * 4 }, Quads.GetMeshes(160, 90).Select(m => m.vertices.Length));
         Assert.Equal(new[] { 14400 * 3 }, Triangles.GetMeshes(160, 90).Select(m => m.vertices.Length));
-        Assert.Same(Quads.meshes, Quads.GetMeshes(90, 160));
-        Assert.Same(Triangles.meshes, Triangles.GetMeshes(90, 160));
+        Assert.NotSame(Quads.meshes, Quads.GetMeshes(90, 160));
+        Assert.NotSame(Triangles.meshes, Triangles.GetMeshes(90, 160));
         Assert.Equal(new Vector2(0.5f, 0.25f), Triangles.GetMeshes(4, 4)[0].uv2[6 * 3]);
         Assert.Equal(new Vector2(0.5f, 0.25f), Quads.GetMeshes(4, 4)[0].uv2[6 * 4]);
         var mesh = Quads.meshes[0];

@@ -73,7 +73,7 @@ namespace UnityEngine
     {
         internal class SceneEntry { public int index; public string name; public Action build; }
         class Pending { public MonoBehaviour target; public string method; public float due, rate; public bool repeat; }
-        class Routine { public MonoBehaviour owner; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public float wakeAt; public int frame; public bool done; }
+        class Routine { public MonoBehaviour owner; public string name; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public float wakeAt; public int frame; public bool done; }
 
         internal static readonly Dictionary<int, SceneEntry> scenes = new Dictionary<int, SceneEntry>();
         internal static SceneEntry active, pendingLoad;
@@ -260,7 +260,7 @@ namespace UnityEngine
                 }
         }
 
-        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
+        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string name = null)
         {
             if (routine == null) return null;
             if (!owner.gameObject.activeInHierarchy)
@@ -268,11 +268,16 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var r = new Routine { owner = owner };
+            var r = new Routine { owner = owner, name = name };
             r.stack.Push(routine);
             routines.Add(r);
             Advance(r);
             return new Coroutine();
+        }
+
+        internal static void StopRoutines(MonoBehaviour owner, string name)
+        {
+            foreach (var r in routines) if (r.owner == owner && r.name == name) r.done = true;
         }
 
         static void Advance(Routine r)

@@ -155,7 +155,8 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate, true);
         public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
-        public Coroutine StartCoroutine(string methodName) => Engine.StartRoutine(this, (IEnumerator)Engine.Call(this, methodName));
+        public Coroutine StartCoroutine(string methodName) => Engine.StartRoutine(this, (IEnumerator)Engine.Call(this, methodName), methodName);
+        public void StopCoroutine(string methodName) => Engine.StopRoutines(this, methodName);
         public static void print(object message) => Debug.Log(message);
     }
 
