@@ -211,6 +211,8 @@ public class SceneryTests : GameTest
         Assert.Equal(new[] { 14400 * 3 }, Triangles.GetMeshes(160, 90).Select(m => m.vertices.Length));
         Assert.NotSame(Quads.meshes, Quads.GetMeshes(90, 160));
         Assert.NotSame(Triangles.meshes, Triangles.GetMeshes(90, 160));
+        Assert.Same(Quads.meshes, Quads.GetMeshes(90, 160));
+        Assert.Same(Triangles.meshes, Triangles.GetMeshes(90, 160));
         Assert.Equal(new Vector2(0.5f, 0.25f), Triangles.GetMeshes(4, 4)[0].uv2[6 * 3]);
         Assert.Equal(new Vector2(0.5f, 0.25f), Quads.GetMeshes(4, 4)[0].uv2[6 * 4]);
         var mesh = Quads.meshes[0];
