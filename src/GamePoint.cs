@@ -14,7 +14,7 @@ public class GamePoint : MonoBehaviour
 	public float timer;
 	int minutes;
 	int seconds;
-	bool shaomao;
+	bool rendererHidden;
 	bool TimerBool;
 	float timeincr;
 	public GameObject imageFailed;
@@ -641,15 +641,15 @@ public class GamePoint : MonoBehaviour
 	}
 	void showGogo()
 	{
-		if (!shaomao)
+		if (!rendererHidden)
 		{
 			rendering.enabled = false;
-			shaomao = true;
+			rendererHidden = true;
 		}
 		else
 		{
 			rendering.enabled = true;
-			shaomao = false;
+			rendererHidden = false;
 		}
 	}
 

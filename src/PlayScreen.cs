@@ -219,35 +219,35 @@ public class PlayScreen : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("story") == 3)
         {
-            string name13 = "Quit_Level_Story2_" + PlayerPrefs.GetInt("LevelNumber2");
+            string quitEvent = "Quit_Level_Story2_" + PlayerPrefs.GetInt("LevelNumber2");
 
-            Dictionary<string, object> payment_Log = new Dictionary<string, object>();
+            Dictionary<string, object> quitData = new Dictionary<string, object>();
 
-            payment_Log.Add("Quit ", counter);
+            quitData.Add("Quit ", counter);
 
-            Analytics.CustomEvent(name13, payment_Log);
+            Analytics.CustomEvent(quitEvent, quitData);
         }
 
         if (PlayerPrefs.GetInt("story") == 2)
         {
-            string name13 = "Quit_Level_Story1_" + PlayerPrefs.GetInt("LevelNumber1");
+            string quitEvent = "Quit_Level_Story1_" + PlayerPrefs.GetInt("LevelNumber1");
 
-            Dictionary<string, object> payment_Log = new Dictionary<string, object>();
+            Dictionary<string, object> quitData = new Dictionary<string, object>();
 
-            payment_Log.Add("Quit ", counter);
+            quitData.Add("Quit ", counter);
 
-            Analytics.CustomEvent(name13, payment_Log);
+            Analytics.CustomEvent(quitEvent, quitData);
         }
 
 
 
-        string name14 = "User_Played_Time";
+        string playedTimeEvent = "User_Played_Time";
 
-        Dictionary<string, object> payment_Log1 = new Dictionary<string, object>();
+        Dictionary<string, object> playedTimeData = new Dictionary<string, object>();
 
-        payment_Log1.Add("User_Played_Time_ ", PlayerPrefs.GetFloat("user_time"));
+        playedTimeData.Add("User_Played_Time_ ", PlayerPrefs.GetFloat("user_time"));
 
-        Analytics.CustomEvent(name14, payment_Log1);
+        Analytics.CustomEvent(playedTimeEvent, playedTimeData);
         Debug.Log("quiteeeeeeeeeee");
     }
     private void OnApplicationQuit()

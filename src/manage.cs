@@ -63,7 +63,7 @@ public class manage : MonoBehaviour
 
 	}
 
-	int tree;
+	int treesCut;
 	void back2tract(){
 	
 	
@@ -75,14 +75,14 @@ public class manage : MonoBehaviour
 	
 		blackfun ();
 
-		if (tree == 1) {
+		if (treesCut == 1) {
 		
 			extra [126].SetActive (true);
 			extra [125].SetActive (true);
 		
 		}
 	
-		if (tree == 2) {
+		if (treesCut == 2) {
 		
 			extra [127].SetActive (true);
 			GamePoint.game.EndCanWin();
@@ -91,7 +91,7 @@ public class manage : MonoBehaviour
 	}
 	public void treecuter(){
 
-		if (tree == 1) {
+		if (treesCut == 1) {
 
 			GamePoint.game.parkingloading.SetActive (false);
 			extra [122].SetActive (false);
@@ -100,13 +100,13 @@ public class manage : MonoBehaviour
 			prado2.SetActive (false);
 			extra [15].SetActive (false);
 			extra [124].SetActive (false);
-			tree++;
+			treesCut++;
 		} else {
 			
 			GamePoint.game.parkingloading.SetActive (false);
 			extra [120].SetActive (false);
 			extra [121].SetActive (true);
-			tree++;
+			treesCut++;
 			Invoke ("back2tract", 12f);
 			prado2.SetActive (false);
 			extra [15].SetActive (false);
@@ -1198,31 +1198,31 @@ public class manage : MonoBehaviour
 
 		if (PlayerPrefs.GetInt ("story") == 3) {
 			
-			string Quit="Quit_Level_Story1_"+PlayerPrefs.GetInt ("LevelNumber2");
+			string quitEvent="Quit_Level_Story1_"+PlayerPrefs.GetInt ("LevelNumber2");
 
-			Dictionary<string, object> stas = new Dictionary<string, object>();
-			stas.Add("Quit ", counter);
+			Dictionary<string, object> quitData = new Dictionary<string, object>();
+			quitData.Add("Quit ", counter);
 
-			Analytics.CustomEvent(Quit, stas);
+			Analytics.CustomEvent(quitEvent, quitData);
 		}
 
 
 		if (PlayerPrefs.GetInt ("story") == 2) {
 			
-			string Quit="Quit_Level_Story2_"+PlayerPrefs.GetInt ("LevelNumber1");
+			string quitEvent="Quit_Level_Story2_"+PlayerPrefs.GetInt ("LevelNumber1");
 
-			Dictionary<string, object> stas = new Dictionary<string, object>();
-			stas.Add("Quit ",  counter);
+			Dictionary<string, object> quitData = new Dictionary<string, object>();
+			quitData.Add("Quit ",  counter);
 
-			Analytics.CustomEvent(Quit,  stas);
+			Analytics.CustomEvent(quitEvent,  quitData);
 		}
 
-		string start="User_Played_Time";
+		string playedTimeEvent="User_Played_Time";
 
-		Dictionary<string, object> stat = new Dictionary<string, object>();
-		stat.Add("User_Played_Time ",  PlayerPrefs.GetFloat("user_time"));
+		Dictionary<string, object> playedTimeData = new Dictionary<string, object>();
+		playedTimeData.Add("User_Played_Time ",  PlayerPrefs.GetFloat("user_time"));
 		
-		Analytics.CustomEvent(start,  stat);
+		Analytics.CustomEvent(playedTimeEvent,  playedTimeData);
 		Debug.Log ("quiteeeeeeeeeee");
 	}
 

@@ -4,7 +4,7 @@ public class onoff_script : MonoBehaviour
 {
 
 
-    bool shaomao = false;
+    bool rendererHidden = false;
     Renderer rendering;
     // Start is called before the first frame update
     void Start()
@@ -23,12 +23,12 @@ public class onoff_script : MonoBehaviour
 
     void showGogo()
     {
-        if (!shaomao){
+        if (!rendererHidden){
             rendering.enabled = false;
-            shaomao = true;
+            rendererHidden = true;
         }else{
             rendering.enabled = true;
-            shaomao = false;
+            rendererHidden = false;
         }
     }
 
