@@ -12,7 +12,7 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
     public void Start()
     {
         _image = GetComponent<Image>();
-        Texture2D tex = _image.sprite.texture; bool ok = false;
+        Texture2D tex = _image.sprite.texture; bool unreadable = false;
         if (tex != null)
         {
             try
@@ -23,12 +23,12 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
             }
             catch (UnityException e)
             {
-                Debug.LogError(e.Message); ok = true;
+                Debug.LogError(e.Message); unreadable = true;
             }
         }
         else
-        ok = true;
-        if (ok)
+        unreadable = true;
+        if (unreadable)
             Debug.LogError("This script need an Image with a readbale Texture2D to work.");
     }
 

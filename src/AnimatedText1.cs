@@ -13,7 +13,7 @@ public class AnimatedText1 : MonoBehaviour
 	public GameObject other,this1;
 	public Image TypingImage;
 	public AudioSource[] LineAudioSources;
-    bool audio1;
+    bool lineAudioStarted;
 	/// <summary>
 	/// Holds whichever instance woke most recently.
 	/// </summary>
@@ -77,11 +77,11 @@ public class AnimatedText1 : MonoBehaviour
 				TextArea.text = MissionStateMent [stringIndex].Substring (0, CharterIndex);
 				CharterIndex++;
 
-                // audio1 lets each line's voice clip start once; ClearingScreen resets it.
-                if (!audio1 && !LineAudioSources[stringIndex].isPlaying)
+                // lineAudioStarted lets each line's voice clip start once; ClearingScreen resets it.
+                if (!lineAudioStarted && !LineAudioSources[stringIndex].isPlaying)
                 {
                     LineAudioSources[stringIndex].Play();
-                    audio1 = true;
+                    lineAudioStarted = true;
                 }
 		
 
@@ -102,7 +102,7 @@ public class AnimatedText1 : MonoBehaviour
 		// Move to the next line and begin typing it from its first character.
 		stringIndex++;
 		CharterIndex = 0;
-        audio1 = false;
+        lineAudioStarted = false;
 
 
 	}

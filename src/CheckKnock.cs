@@ -5,8 +5,8 @@ using UnityEngine.UI;
 public class CheckKnock : MonoBehaviour
 {
     public Text knock;
-    private int i;
-    private int j;
+    private int arrivals;
+    private int racerCount;
     private int winorretry;
     GameObject[] AICars;
     public GameObject WinorFail;
@@ -22,7 +22,7 @@ public class CheckKnock : MonoBehaviour
         AICars = GameObject.FindGameObjectsWithTag("Vehicle");
         // Active AI cars plus one for the player. Deactivated cars drop out, so the target shrinks
         // as racers are removed.
-        j = AICars.Length + 1;
+        racerCount = AICars.Length + 1;
 
     }
 
@@ -36,13 +36,13 @@ public class CheckKnock : MonoBehaviour
     {
         if (other.gameObject.tag == "Vehicle" || other.gameObject.tag == "Player")
         {
-            i++;
+            arrivals++;
 
             // Acts only when the entry count equals that target, and then resets the count to
             // zero.
-            if (i == j)
+            if (arrivals == racerCount)
             {
-                knock.text = (i + " One ").ToString();
+                knock.text = arrivals + " One ";
 
                 if (other.gameObject.tag == "Vehicle")
                 {
@@ -62,7 +62,7 @@ public class CheckKnock : MonoBehaviour
 
 
 
-                i = 0;
+                arrivals = 0;
             }
         }
 

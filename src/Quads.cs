@@ -80,23 +80,23 @@ public class Quads : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// triCount counts quads; each quad gets 4 vertices and 6 indices.
+	/// Each quad gets 4 vertices and 6 indices.
 	/// </summary>
-	public static Mesh GetMesh (int triCount, int triOffset, int totalWidth, int totalHeight)
+	public static Mesh GetMesh (int quadCount, int quadOffset, int totalWidth, int totalHeight)
 	{
 		Mesh m = new Mesh();
 		m.hideFlags = HideFlags.DontSave;
-		Vector3[] vertices = new Vector3[triCount*4];
-		Vector2[] uvs = new Vector2[triCount*4];
-		Vector2[] uv2 = new Vector2[triCount*4];
-		int[] triangles = new int[triCount*6];
+		Vector3[] vertices = new Vector3[quadCount*4];
+		Vector2[] uvs = new Vector2[quadCount*4];
+		Vector2[] uv2 = new Vector2[quadCount*4];
+		int[] triangles = new int[quadCount*6];
 		int i2 = 0;
 		int i3 = 0;
 		
-		for (int i=0;i<triCount;i++) {
+		for (int i=0;i<quadCount;i++) {
 			i2 = i*4;
 			i3 = i*6;
-			int offsetId = triOffset+i;
+			int offsetId = quadOffset+i;
 			// All four vertices sit on the cell's corner, mapped from 0..1 to -1..1. uv tells the
 			// corners apart and uv2 holds the cell. For width 4, offsetId 6 gives x = 0.5.
 			float x = Mathf.Floor(offsetId%totalWidth)/totalWidth;

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 public class SPRITECHANGE : MonoBehaviour {
 	public Button currentButton;
 	public Canvas LVL;
-	private bool call;
+	private bool spritesChosen;
 		public GameObject lock1;
 	public GameObject lock2;
 	public Sprite newSprite;
@@ -19,12 +19,12 @@ public class SPRITECHANGE : MonoBehaviour {
 	void Update(){
 
 		if (LVL.enabled== false) {
-			call = false;
+			spritesChosen = false;
 		}
 
-		// Hiding LVL clears call, so the sprites are picked once each time the canvas is shown
+		// Hiding LVL clears spritesChosen, so the sprites are picked once each time the canvas is shown
 		// again.
-		if (call == false) {
+		if (spritesChosen == false) {
 			if (LVL.enabled== false) {
 				currentButton.image.sprite = locksprite;
 			}
@@ -39,7 +39,7 @@ public class SPRITECHANGE : MonoBehaviour {
 				}
 				Levels.Instance.expectioncae ();
 
-				call = true;
+				spritesChosen = true;
 			}
 		}
 	}

@@ -10,7 +10,7 @@ public class TSEventTriggerSuddenBrake : TSEventTrigger
     /// <summary>
     /// Built once in Awake, so later changes to stopTime have no effect.
     /// </summary>
-    WaitForSeconds w1;
+    WaitForSeconds stopWait;
 
     private void OnTriggerEnter()
     {
@@ -24,7 +24,7 @@ public class TSEventTriggerSuddenBrake : TSEventTrigger
     public override void Awake()
     {
         base.Awake();
-        w1 = new WaitForSeconds(stopTime);
+        stopWait = new WaitForSeconds(stopTime);
     }
 
     public override void InitializeMe()
@@ -54,7 +54,7 @@ public class TSEventTriggerSuddenBrake : TSEventTrigger
         // With the AI disabled, one fixed control update is sent to hold the car for stopTime.
         tAI.GetComponent<TSSimpleCar>().OnAIUpdate(0f, 1f, 0f, false);
 
-        yield return w1;
+        yield return stopWait;
         EnableCarAI();
         tAI = null;
         yield break;

@@ -25,9 +25,9 @@ public class playernameget : MonoBehaviour {
 	public  void nameset()
 	{
 		Levels.Instance.button.Play ();
-		 string someString = (Username_field.text).ToString();
-				Debug.Log(someString); 
-			PlayerPrefs.SetString("GoldAmount",someString);
+		 string enteredName = Username_field.text;
+				Debug.Log(enteredName); 
+			PlayerPrefs.SetString("GoldAmount",enteredName);
 			print("GoldAmount " + PlayerPrefs.GetString("GoldAmount"));
 								
 		playername.SetActive (false);

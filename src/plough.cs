@@ -9,7 +9,7 @@ public class plough : MonoBehaviour {
     /// Latches after the first lift is scheduled and is never cleared here, so each instance lifts
     /// at most once.
     /// </summary>
-    private bool one;
+    private bool liftScheduled;
     public bool ploug123;
     public static plough Instance;
 	// Use this for initialization
@@ -44,9 +44,9 @@ public class plough : MonoBehaviour {
         // "Fire".
         if (PlayerPrefs.GetInt("story") == 1)
         {
-            if (other.gameObject.tag == "fire" && GamePoint.game.harvester1 && !one)
+            if (other.gameObject.tag == "fire" && GamePoint.game.harvester1 && !liftScheduled)
             {
-                one = true;
+                liftScheduled = true;
 
                 // Invoke looks the method up by name, so renaming up breaks every call here.
                 Invoke("up", 0.2f);
@@ -63,17 +63,17 @@ public class plough : MonoBehaviour {
                 {
                     if (count.countman.plou)
                     {
-                        if (!one)
+                        if (!liftScheduled)
                         {
-                            one = true;
+                            liftScheduled = true;
                           Invoke("up", 0.2f);
                         }
                     }
                     else if (ploug123)
                     {
-                        if (!one)
+                        if (!liftScheduled)
                         {
-                            one = true;
+                            liftScheduled = true;
                           Invoke("up", 0.2f);
                         }
                     }
@@ -92,18 +92,18 @@ public class plough : MonoBehaviour {
 
                 if (count.countman.plou)
                 {
-                    if (!one)
+                    if (!liftScheduled)
                     {
-                        one = true;
+                        liftScheduled = true;
                        Invoke("up", 0.2f);
 
                     }
                 }
                 else if (ploug123)
                 {
-                    if (!one)
+                    if (!liftScheduled)
                     {
-                        one = true;
+                        liftScheduled = true;
                        Invoke("up", 0.2f);
                     }
                 }
@@ -112,9 +112,9 @@ public class plough : MonoBehaviour {
 
             if (other.gameObject.tag == "Player" && GamePoint.game.harvester1)
             {
-                if (!one)
+                if (!liftScheduled)
                 {
-                    one = true;
+                    liftScheduled = true;
 
                    Invoke("up", 0.2f);
                 }
@@ -132,9 +132,9 @@ public class plough : MonoBehaviour {
             {
                 if (count.countman.plou)
                 {
-                    if (!one)
+                    if (!liftScheduled)
                     {
-                        one = true;
+                        liftScheduled = true;
                        Invoke("up", 0.2f);
                     }
 
@@ -142,9 +142,9 @@ public class plough : MonoBehaviour {
             }
             else
             {
-                if (!one)
+                if (!liftScheduled)
                 {
-                    one = true;
+                    liftScheduled = true;
                    Invoke("up", 0.2f);
                 }
             }
