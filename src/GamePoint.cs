@@ -188,7 +188,7 @@ public class GamePoint : MonoBehaviour
 		{
 			failing = true;
 			manage.Instance.failtxt1.SetActive(true);
-			manage.Instance.failtxt.text = "You ran out of time.Next time you have to try more harder.".ToString();
+			manage.Instance.failtxt.text = "You ran out of time.Next time you have to try more harder.";
 			Time.timeScale = 0.25f;
 			manage.Instance.RccTouchCanvas.enabled = false;
 			Invoke("EndCan", 1f);
@@ -201,7 +201,7 @@ public class GamePoint : MonoBehaviour
 		if (other.gameObject.tag == "gameend")
 		{
 			manage.Instance.failtxt1.SetActive(true);
-			manage.Instance.failtxt.text = "Your vehicle fall in water.Next time you have to drive safe to complete the this level.".ToString();
+			manage.Instance.failtxt.text = "Your vehicle fall in water.Next time you have to drive safe to complete the this level.";
 			Time.timeScale = 0.25f;
 			manage.Instance.RccTouchCanvas.enabled = false;
 			Invoke("EndCan", 1f);
@@ -211,7 +211,7 @@ public class GamePoint : MonoBehaviour
 		{
 			trafic = other.gameObject.transform;
 			manage.Instance.failtxt1.SetActive(true);
-			manage.Instance.failtxt.text = "Your vehicle ran into man.Next time you have to drive safe to complete the this level.".ToString();
+			manage.Instance.failtxt.text = "Your vehicle ran into man.Next time you have to drive safe to complete the this level.";
 			Time.timeScale = 0.25f;
 			manage.Instance.RccTouchCanvas.enabled = false;
 			UnityAdsRewardedButton.ur.checkcall();
@@ -223,7 +223,7 @@ public class GamePoint : MonoBehaviour
 		{
 			trafic = other.gameObject.transform;
 			manage.Instance.failtxt1.SetActive(true);
-			manage.Instance.failtxt.text = "Your vehicle ran into car.Next time you have to drive safe to complete the this level.".ToString();
+			manage.Instance.failtxt.text = "Your vehicle ran into car.Next time you have to drive safe to complete the this level.";
 			Time.timeScale = 0.25f;
 			manage.Instance.RccTouchCanvas.enabled = false;
 			other.gameObject.transform.tag = ".";
@@ -234,7 +234,7 @@ public class GamePoint : MonoBehaviour
 		{
 			trafic = other.gameObject.transform;
 			manage.Instance.failtxt1.SetActive(true);
-			manage.Instance.failtxt.text = "Your vehicle ran into animal.Next time you have to drive safe to complete the this level.".ToString();
+			manage.Instance.failtxt.text = "Your vehicle ran into animal.Next time you have to drive safe to complete the this level.";
 			Time.timeScale = 0.25f;
 			manage.Instance.RccTouchCanvas.enabled = false;
 			UnityAdsRewardedButton.ur.checkcall();
@@ -893,7 +893,7 @@ public class GamePoint : MonoBehaviour
 		if (other.gameObject.tag == "gameend")
 		{
 			manage.Instance.failtxt1.SetActive(true);
-			manage.Instance.failtxt.text = "Your vehicle fall in water.Next time you have to drive safe to complete the this level.".ToString();
+			manage.Instance.failtxt.text = "Your vehicle fall in water.Next time you have to drive safe to complete the this level.";
 			Time.timeScale = 0.25f;
 			manage.Instance.RccTouchCanvas.enabled = false;
 			Invoke("EndCan", 1f);
@@ -1781,16 +1781,14 @@ public class GamePoint : MonoBehaviour
 
 	void LevelwinAnalytics(int counter)
 	{
-		string Str = "Complete_" + (PlayerPrefs.GetInt("story") - 1) + "_Level_" + (PlayerPrefs.GetInt("LevelCompletCounter"));
-		Analytics.CustomEvent(Str, new Dictionary<string, object>
+		Analytics.CustomEvent("Complete_" + (PlayerPrefs.GetInt("story") - 1) + "_Level_" + (PlayerPrefs.GetInt("LevelCompletCounter")), new Dictionary<string, object>
 		{
 			{"Level Number ",counter}
 		});
 	}
 	void LevelfailedAnalytics(int counter)
 	{
-		string Str = "Fail_" + (PlayerPrefs.GetInt("story") - 1) + "_Level_" + (PlayerPrefs.GetInt("LevelCompletCounter"));
-		Analytics.CustomEvent(Str, new Dictionary<string, object>
+		Analytics.CustomEvent("Fail_" + (PlayerPrefs.GetInt("story") - 1) + "_Level_" + (PlayerPrefs.GetInt("LevelCompletCounter")), new Dictionary<string, object>
 		{
 			{"Level Number ",counter}
 		});

@@ -70,7 +70,7 @@ public class Levels : MonoBehaviour
         if (PlayerPrefs.HasKey("GoldAmount"))
         {
             playername.SetActive(true);
-            player.text = PlayerPrefs.GetString("GoldAmount").ToString();
+            player.text = PlayerPrefs.GetString("GoldAmount");
 
         }
     }

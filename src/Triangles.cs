@@ -53,7 +53,7 @@ public class Triangles : MonoBehaviour
 
         // 21666 triangles use 64998 vertices, which stays under the 65535 limit of 16-bit indices.
         const int maxTrisPerMesh = 21666;
-        int trisCount = (int)(totalWidth * totalHeight);
+        int trisCount = totalWidth * totalHeight;
         currentTris = trisCount;
         currentWidth = totalWidth;
         // Example: 240 by 135 tiles gives 32400 triangles, split into two meshes of 21666 and

@@ -35,9 +35,8 @@ public class btnoffscmain : MonoBehaviour {
     }
     public void coiless()
     {
-        string text = System.Convert.ToString(Bus_Selection.bs.ak[4].text);
         // Throws if the shown text isn't a whole number.
-        Points = int.Parse(text);
+        Points = int.Parse(Bus_Selection.bs.ak[4].text);
         Points -= 10;
         Bus_Selection.bs.ak[4].text = Points.ToString();
     }

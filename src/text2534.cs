@@ -6,7 +6,7 @@ public class text2534 : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // Gold is stored as a string. A missing key shows blank text.
-        goldText = PlayerPrefs.GetString("GoldAmount").ToString();
+        goldText = PlayerPrefs.GetString("GoldAmount");
         GetComponent<TextMesh>().text = goldText;
     }
 	

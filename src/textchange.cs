@@ -7,7 +7,7 @@ public class textchange : MonoBehaviour {
 	void Start () {
 		// Any other LevelNumber2 value keeps the title set in the editor.
 		if (PlayerPrefs.GetInt ("LevelNumber2") == 1) {
-			titleText.text = ("Tree Cutter").ToString();
+			titleText.text = "Tree Cutter";
 		}
 	}
 	
