@@ -13,10 +13,9 @@ public class WaterMovement : MonoBehaviour
     public virtual void Update()
     {	
         //normal	
-        float offset = Time.time ;
-        // PingPong keeps offset * speed between 0 and 100, so the UV offset sweeps back and forth
+        // PingPong keeps Time.time * speed between 0 and 100, so the UV offset sweeps back and forth
         // between 0 and 15.
-        float uv = Mathf.PingPong (offset * speed, 100) * .15f;
+        float uv = Mathf.PingPong (Time.time * speed, 100) * .15f;
         this.gameObject.GetComponent<Renderer> ().material.mainTextureOffset = new Vector2 (uv, uv);
 		    
         //alpha rim

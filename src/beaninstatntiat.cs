@@ -10,8 +10,7 @@ public class beaninstatntiat : MonoBehaviour
 
     void intan()
     {
-        Rigidbody rocketInstance;
-        rocketInstance = Instantiate(rocketPrefab , barrelEnd.position , barrelEnd.rotation);
+        Instantiate(rocketPrefab , barrelEnd.position , barrelEnd.rotation);
     }
     void Start()
 

@@ -23,8 +23,7 @@ public class wheatfall : MonoBehaviour
             wheatfalling.SetActive(true);
             wheat.SetActive(true);
             wheat.GetComponent<Animator>().enabled = true;
-            Rigidbody gm = truck.GetComponent<Rigidbody>();
-            gm.constraints = RigidbodyConstraints.FreezePosition;
+            truck.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePosition;
             // Position is frozen but rotation is left free. After 3 seconds, leave releases the
             // truck, turns off this trigger and shows finalcube.
             Invoke("leave", 3);
@@ -32,8 +31,7 @@ public class wheatfall : MonoBehaviour
     }
     void leave()
     {
-        Rigidbody gm = truck.GetComponent<Rigidbody>();
-        gm.constraints = RigidbodyConstraints.None;
+        truck.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
         wheatfalling.SetActive(false);
         gameObject.SetActive(false);
         finalcube.SetActive(true);
