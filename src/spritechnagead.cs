@@ -3,7 +3,7 @@ using UnityEngine.UI;
 public class spritechnagead : MonoBehaviour {
 	public Button currentButton;
 	public Canvas LVL;
-	private bool call;
+	private bool spritesChosen;
 	public GameObject lock1;
 	public GameObject lock2;
 	public Sprite newSprite;
@@ -16,8 +16,8 @@ public class spritechnagead : MonoBehaviour {
 	}
 
 	void Update(){
-		// call stays false here, so this reassigns the sprites every frame while LVL is enabled.
-		if (call == false) {
+		// spritesChosen stays false here, so this reassigns the sprites every frame while LVL is enabled.
+		if (spritesChosen == false) {
 				if (LVL.enabled == true) {
 				if (lock1.activeInHierarchy == false) {
 					currentButton.image.sprite = newSprite;
